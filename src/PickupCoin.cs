@@ -1,0 +1,73 @@
+[System.Serializable]
+[UnityEngine.AddComponentMenu("Inventory/PickupItems")]
+public class PickupCoin : UnityEngine.MonoBehaviour
+{
+    public InventoryItem itemType;
+    public int itemAmount = 1;
+    public UnityEngine.GameObject Effect;
+    private bool pickedUp;
+    private object WidgetInventory;
+    private object ItemRotationDefo;
+    private object target;
+    public virtual System.Collections.IEnumerator Start()
+    {
+        this.ItemRotationDefo = this.transform.rotation;
+        this.target = UnityEngine.GameObject.FindWithTag("Player");
+        yield return new UnityEngine.WaitForSeconds(30);
+        UnityEngine.Object.Destroy(this.gameObject);
+    }
+
+    public virtual void OnTriggerEnter(UnityEngine.Collider collider)
+    {
+        var trueValue = true;
+        if (collider.gameObject.tag == "snow")
+        {
+            this.rigidbody.isKinematic = true;
+            this.transform.rotation = (UnityEngine.Quaternion) this.ItemRotationDefo;
+        }
+        if (this.pickedUp)
+            return;
+        if (collider.gameObject.tag == "Player" || collider.gameObject.tag == "Dog")
+        {
+            collider.gameObject.SendMessage("CatchItem");
+            this.GetShori();
+            UnityEngine.Object.Destroy(this.gameObject);
+        }
+        else
+        {
+            if (collider.gameObject.tag == "Katana" || collider.gameObject.tag == "Player")
+            {
+                if (Widget_AttackController.attackNow == trueValue || Widget_AttackController.KabutoChu == trueValue)
+                {
+                    collider.gameObject.SendMessage("CatchItem");
+                    this.GetShori();
+                    UnityEngine.Object.Destroy(this.gameObject);
+                }
+            }
+            else
+            {
+                if (collider.gameObject.tag == "kabutowariCol" || collider.gameObject.tag == "Katana" || collider.gameObject.tag == "Player")
+                {
+                    if (ThirdPersonController.KabutoChakuchi == trueValue)
+                    {
+                        collider.gameObject.SendMessage("CatchItem");
+                        this.GetShori();
+                        UnityEngine.Object.Destroy(this.gameObject);
+                    }
+                }
+            }
+        }
+    }
+
+    public virtual void GetShori()
+    {
+        this.pickedUp = true;
+        this.WidgetInventory = UnityScript.Lang.UnityRuntimeServices.Invoke(this.target, "GetComponent", new object[] {typeof(Widget_Inventory)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(this.WidgetInventory, "GetItem", new object[] {this.itemType, this.itemAmount}, typeof(UnityEngine.MonoBehaviour));
+        UnityEngine.Object.Instantiate(this.Effect, this.transform.position, this.transform.rotation);
+    }
+
+    public virtual void Main()
+    {
+    }
+}
