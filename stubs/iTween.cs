@@ -39,6 +39,6 @@ public sealed class iTween : MonoBehaviour
 
     private float Get(string key)
     {
-        return this.args.ContainsKey(key) ? System.Convert.ToSingle(this.args[key]) : 0;
+        return System.Convert.ToSingle(this.args[key]);
     }
 }

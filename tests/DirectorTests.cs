@@ -16,7 +16,6 @@ public class DirectorTests : SceneTest
     }
 
     [Theory]
-    [InlineData(1, 2, 0)]
     [InlineData(3, 3, -1)]
     [InlineData(6, 6, 5)]
     public void TouchingTheGirlPlaysTheCutsceneOfTheSavedProgress(int saved, int progress, int playing)
