@@ -19,7 +19,6 @@ public class PickupItems : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider collider)
     {
-        var trueValue = true;
         if (collider.gameObject.tag == "snow")
         {
             this.rigidbody.isKinematic = true;
@@ -37,7 +36,7 @@ public class PickupItems : UnityEngine.MonoBehaviour
         {
             if (collider.gameObject.tag == "Katana" || collider.gameObject.tag == "Player")
             {
-                if (Widget_AttackController.attackNow == trueValue || Widget_AttackController.KabutoChu == trueValue)
+                if (Widget_AttackController.attackNow || Widget_AttackController.KabutoChu)
                 {
                     collider.gameObject.SendMessage("CatchHPKaifuku");
                     this.GetShori();
@@ -48,7 +47,7 @@ public class PickupItems : UnityEngine.MonoBehaviour
             {
                 if (collider.gameObject.tag == "kabutowariCol" || collider.gameObject.tag == "Katana" || collider.gameObject.tag == "Player")
                 {
-                    if (ThirdPersonController.KabutoChakuchi == trueValue)
+                    if (ThirdPersonController.KabutoChakuchi)
                     {
                         collider.gameObject.SendMessage("CatchHPKaifuku");
                         this.GetShori();

@@ -180,10 +180,9 @@ public class Cutscene01 : UnityEngine.MonoBehaviour
 
     public virtual void RTcancel()
     {
-        var trueValue = true;
         this.player.SendMessage("fudanme");
         this.player.SendMessage("MepachiStart");
-        if (Scene_kirikae.TodayEnd == trueValue)
+        if (Scene_kirikae.TodayEnd)
             UnityEngine.Application.LoadLevel(2);
         this.cameraA.camera.enabled = true;
         this.cameraB.camera.enabled = false;
@@ -289,12 +288,11 @@ public class Cutscene02 : UnityEngine.MonoBehaviour
 
     public virtual void RTcancel()
     {
-        var trueValue = true;
         this.girl.audio.Play();
         this.girl.animation.CrossFade("idle", 0);
         this.namidaEffect.emit = true;
         this.bousi.animation.Play("RT01 bousi_Animation 1");
-        if (Scene_kirikae.TodayEnd == trueValue)
+        if (Scene_kirikae.TodayEnd)
             UnityEngine.Application.LoadLevel(2);
         this.cameraA.camera.enabled = true;
         this.cameraB.camera.enabled = false;
@@ -375,9 +373,8 @@ public class Cutscene03 : UnityEngine.MonoBehaviour
 
     public virtual void RTcancel()
     {
-        var trueValue = true;
         this.bousi.animation.Play("RT01 bousi_Animation 2");
-        if (Scene_kirikae.TodayEnd == trueValue)
+        if (Scene_kirikae.TodayEnd)
             UnityEngine.Application.LoadLevel(2);
         this.cameraA.camera.enabled = true;
         this.cameraB.camera.enabled = false;
@@ -456,9 +453,8 @@ public class Cutscene04 : UnityEngine.MonoBehaviour
 
     public virtual void RTcancel()
     {
-        var trueValue = true;
         this.bousi.animation.Play("RT01 bousi_Animation 3");
-        if (Scene_kirikae.TodayEnd == trueValue)
+        if (Scene_kirikae.TodayEnd)
             UnityEngine.Application.LoadLevel(2);
         this.cameraA.camera.enabled = true;
         this.cameraB.camera.enabled = false;
@@ -543,7 +539,6 @@ public class Cutscene05 : UnityEngine.MonoBehaviour
 
     public virtual void RTcancel()
     {
-        var trueValue = true;
         this.player.SendMessage("fudanme");
         this.player.SendMessage("MepachiStart");
         this.girl.audio.Stop();
@@ -552,7 +547,7 @@ public class Cutscene05 : UnityEngine.MonoBehaviour
         this.player.animation["bousiCachi"].layer = -1;
         this.player.animation["idle"].layer = 0;
         this.player.animation.CrossFade("idle", 0);
-        if (Scene_kirikae.TodayEnd == trueValue)
+        if (Scene_kirikae.TodayEnd)
             UnityEngine.Application.LoadLevel(2);
         this.cameraA.camera.enabled = true;
         this.cameraB.camera.enabled = false;

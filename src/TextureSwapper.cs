@@ -44,8 +44,7 @@ public class TextureSwapper : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
-        if (mepachiFlg == flag && !MepachiStopFlg)
+        if (mepachiFlg && !MepachiStopFlg)
         {
             StartCoroutine_Auto(Mepachi());
         }
