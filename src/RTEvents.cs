@@ -149,7 +149,7 @@ public class Cutscene01 : UnityEngine.MonoBehaviour
     {
         this.cameraA.camera.enabled = false;
         this.cameraB.camera.enabled = true;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = false;
         }
@@ -188,7 +188,7 @@ public class Cutscene01 : UnityEngine.MonoBehaviour
         this.cameraB.camera.enabled = false;
         CutsceneDirector.IsCutscenePlaying = false;
         this.player.animation["idle"].layer = 0;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = true;
         }
@@ -223,7 +223,7 @@ public class Cutscene02 : UnityEngine.MonoBehaviour
     {
         this.cameraA.camera.enabled = false;
         this.cameraB.camera.enabled = true;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = false;
         }
@@ -257,7 +257,7 @@ public class Cutscene02 : UnityEngine.MonoBehaviour
 
     public virtual void PlayFearSound()
     {
-        if (null != (UnityEngine.Object) this.KyoufuuSound)
+        if (null != this.KyoufuuSound)
             this.audio.PlayOneShot(this.KyoufuuSound);
     }
 
@@ -268,13 +268,13 @@ public class Cutscene02 : UnityEngine.MonoBehaviour
 
     public virtual void PlaySobbingSound()
     {
-        if (null != (UnityEngine.Object) this.nakikuzureSound)
+        if (null != this.nakikuzureSound)
             this.audio.PlayOneShot(this.nakikuzureSound);
     }
 
     public virtual void PlayWindSound()
     {
-        if (null != (UnityEngine.Object) this.kazeSound)
+        if (null != this.kazeSound)
             this.audio.PlayOneShot(this.kazeSound);
     }
 
@@ -282,7 +282,7 @@ public class Cutscene02 : UnityEngine.MonoBehaviour
     {
         this.shakeCamera();
         UnityEngine.Object.Instantiate(this.BousiEffect, this.bousi.transform.position, this.bousi.transform.rotation);
-        if (null != (UnityEngine.Object) this.GasaSound)
+        if (null != this.GasaSound)
             this.audio.PlayOneShot(this.GasaSound);
     }
 
@@ -298,7 +298,7 @@ public class Cutscene02 : UnityEngine.MonoBehaviour
         this.cameraB.camera.enabled = false;
         CutsceneDirector.IsCutscenePlaying = false;
         this.player.animation["idle"].layer = 0;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = true;
         }
@@ -336,7 +336,7 @@ public class Cutscene03 : UnityEngine.MonoBehaviour
     {
         this.cameraA.camera.enabled = false;
         this.cameraB.camera.enabled = true;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = false;
         }
@@ -354,20 +354,20 @@ public class Cutscene03 : UnityEngine.MonoBehaviour
 
     public virtual void PlayFearSound()
     {
-        if (null != (UnityEngine.Object) this.KyoufuuSound)
+        if (null != this.KyoufuuSound)
             this.audio.PlayOneShot(this.KyoufuuSound);
     }
 
     public virtual void PlayWindSound()
     {
-        if (null != (UnityEngine.Object) this.kazeSound)
+        if (null != this.kazeSound)
             this.audio.PlayOneShot(this.kazeSound);
     }
 
     public virtual void PlayHatBlow()
     {
         this.shakeCamera();
-        if (null != (UnityEngine.Object) this.GasaSound)
+        if (null != this.GasaSound)
             this.audio.PlayOneShot(this.GasaSound);
     }
 
@@ -380,7 +380,7 @@ public class Cutscene03 : UnityEngine.MonoBehaviour
         this.cameraB.camera.enabled = false;
         CutsceneDirector.IsCutscenePlaying = false;
         this.player.animation["idle"].layer = 0;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = true;
         }
@@ -417,7 +417,7 @@ public class Cutscene04 : UnityEngine.MonoBehaviour
     {
         this.cameraA.camera.enabled = false;
         this.cameraB.camera.enabled = true;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = false;
         }
@@ -433,13 +433,13 @@ public class Cutscene04 : UnityEngine.MonoBehaviour
 
     public virtual void PlayFearSound()
     {
-        if (null != (UnityEngine.Object) this.KyoufuuSound)
+        if (null != this.KyoufuuSound)
             this.audio.PlayOneShot(this.KyoufuuSound);
     }
 
     public virtual void PlayWindSound()
     {
-        if (null != (UnityEngine.Object) this.kazeSound)
+        if (null != this.kazeSound)
             this.audio.PlayOneShot(this.kazeSound);
     }
 
@@ -447,7 +447,7 @@ public class Cutscene04 : UnityEngine.MonoBehaviour
     {
         this.shakeCamera();
         UnityEngine.Object.Instantiate(this.BousiEffect, this.bousi.transform.position, this.bousi.transform.rotation);
-        if (null != (UnityEngine.Object) this.GasaSound)
+        if (null != this.GasaSound)
             this.audio.PlayOneShot(this.GasaSound);
     }
 
@@ -460,7 +460,7 @@ public class Cutscene04 : UnityEngine.MonoBehaviour
         this.cameraB.camera.enabled = false;
         CutsceneDirector.IsCutscenePlaying = false;
         this.player.animation["idle"].layer = 0;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = true;
         }
@@ -506,7 +506,7 @@ public class Cutscene05 : UnityEngine.MonoBehaviour
         UnityEngine.Object.Instantiate(this.BousiEffect, this.bousi.transform.position, this.bousi.transform.rotation);
         this.cameraA.camera.enabled = false;
         this.cameraB.camera.enabled = true;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = false;
         }
@@ -526,7 +526,7 @@ public class Cutscene05 : UnityEngine.MonoBehaviour
 
     public virtual void PlayRustleSound()
     {
-        if (null != (UnityEngine.Object) this.GasaSound)
+        if (null != this.GasaSound)
             this.audio.PlayOneShot(this.GasaSound);
     }
 
@@ -553,7 +553,7 @@ public class Cutscene05 : UnityEngine.MonoBehaviour
         this.cameraB.camera.enabled = false;
         CutsceneDirector.IsCutscenePlaying = false;
         this.player.animation["idle"].layer = 0;
-        if (null != (UnityEngine.Object) this.jitensha)
+        if (null != this.jitensha)
         {
             this.jitensha.renderer.enabled = true;
         }
