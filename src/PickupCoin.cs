@@ -6,9 +6,9 @@ public class PickupCoin : UnityEngine.MonoBehaviour
     public int itemAmount = 1;
     public UnityEngine.GameObject Effect;
     private bool pickedUp;
-    private object WidgetInventory;
-    private object ItemRotationDefo;
-    private object target;
+    private Widget_Inventory WidgetInventory;
+    private UnityEngine.Quaternion ItemRotationDefo;
+    private UnityEngine.GameObject target;
     public virtual System.Collections.IEnumerator Start()
     {
         this.ItemRotationDefo = this.transform.rotation;
@@ -22,7 +22,7 @@ public class PickupCoin : UnityEngine.MonoBehaviour
         if (collider.gameObject.tag == "snow")
         {
             this.rigidbody.isKinematic = true;
-            this.transform.rotation = (UnityEngine.Quaternion) this.ItemRotationDefo;
+            this.transform.rotation = this.ItemRotationDefo;
         }
         if (this.pickedUp)
             return;
@@ -61,8 +61,8 @@ public class PickupCoin : UnityEngine.MonoBehaviour
     public virtual void GetShori()
     {
         this.pickedUp = true;
-        this.WidgetInventory = UnityScript.Lang.UnityRuntimeServices.Invoke(this.target, "GetComponent", new object[] {typeof(Widget_Inventory)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke(this.WidgetInventory, "GetItem", new object[] {this.itemType, this.itemAmount}, typeof(UnityEngine.MonoBehaviour));
+        this.WidgetInventory = (Widget_Inventory) this.target.GetComponent(typeof(Widget_Inventory));
+        this.WidgetInventory.GetItem(this.itemType, this.itemAmount);
         UnityEngine.Object.Instantiate(this.Effect, this.transform.position, this.transform.rotation);
     }
 
