@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -19,9 +18,9 @@ public class TextureSwapper : MonoBehaviour
 
     public GameObject bodyMesh;
 
-    private object Texture1;
+    private Texture Texture1;
 
-    private object Texture2;
+    private Texture Texture2;
 
     [NonSerialized]
     public static bool MepachiStopFlg;
@@ -29,11 +28,6 @@ public class TextureSwapper : MonoBehaviour
     private bool swapTexture;
 
     private bool mepachiFlg = true;
-
-    public TextureSwapper()
-    {
-        mepachiFlg = true;
-    }
 
     public virtual void Awake()
     {
@@ -69,16 +63,14 @@ public class TextureSwapper : MonoBehaviour
         Material material = bodyMesh.renderer.material;
         // Texture1 is left unchanged, so while blinking runs, OnGUI puts the open face back on its
         // next call.
-        object obj = Texture2;
-        material.mainTexture = (Texture) (!(obj is Texture) ? RuntimeServices.Coerce(obj, typeof(Texture)) : obj);
+        material.mainTexture = Texture2;
     }
 
     public virtual void fudanme()
     {
         Texture1 = objectTexture1;
         Material material = bodyMesh.renderer.material;
-        object obj = Texture1;
-        material.mainTexture = (Texture) (!(obj is Texture) ? RuntimeServices.Coerce(obj, typeof(Texture)) : obj);
+        material.mainTexture = Texture1;
     }
 
     public virtual void maueme()
@@ -86,32 +78,28 @@ public class TextureSwapper : MonoBehaviour
         // Texture1 becomes the face that blinking returns to between blinks.
         Texture1 = objectTexture3;
         Material material = bodyMesh.renderer.material;
-        object obj = Texture1;
-        material.mainTexture = (Texture) (!(obj is Texture) ? RuntimeServices.Coerce(obj, typeof(Texture)) : obj);
+        material.mainTexture = Texture1;
     }
 
     public virtual void hidariueme()
     {
         Texture1 = objectTexture4;
         Material material = bodyMesh.renderer.material;
-        object obj = Texture1;
-        material.mainTexture = (Texture) (!(obj is Texture) ? RuntimeServices.Coerce(obj, typeof(Texture)) : obj);
+        material.mainTexture = Texture1;
     }
 
     public virtual void hidariuemeniko()
     {
         Texture1 = objectTexture5;
         Material material = bodyMesh.renderer.material;
-        object obj = Texture1;
-        material.mainTexture = (Texture) (!(obj is Texture) ? RuntimeServices.Coerce(obj, typeof(Texture)) : obj);
+        material.mainTexture = Texture1;
     }
 
     public virtual void shoumenniko()
     {
         Texture1 = objectTexture6;
         Material material = bodyMesh.renderer.material;
-        object obj = Texture1;
-        material.mainTexture = (Texture) (!(obj is Texture) ? RuntimeServices.Coerce(obj, typeof(Texture)) : obj);
+        material.mainTexture = Texture1;
     }
 
     public virtual System.Collections.IEnumerator Mepachi()
@@ -134,14 +122,12 @@ public class TextureSwapper : MonoBehaviour
             if (swapTexture)
             {
                 Material material = bodyMesh.renderer.material;
-                object obj = Texture2;
-                material.mainTexture = (Texture) (!(obj is Texture) ? RuntimeServices.Coerce(obj, typeof(Texture)) : obj);
+                material.mainTexture = Texture2;
             }
             else
             {
                 Material material2 = bodyMesh.renderer.material;
-                object obj2 = Texture1;
-                material2.mainTexture = (Texture) (!(obj2 is Texture) ? RuntimeServices.Coerce(obj2, typeof(Texture)) : obj2);
+                material2.mainTexture = Texture1;
             }
         }
     }
